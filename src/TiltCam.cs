@@ -29,6 +29,7 @@ public class TiltCam : MonoBehaviour
 		{
 			if (isStartedTiliting)
 			{
+				transform.localEulerAngles = new Vector3(Physics.gravity.z / 30, Physics.gravity.x / 100, -Physics.gravity.x / 30);
 			}
 		}
 	}

@@ -17,6 +17,8 @@ public class TiltMaze : MonoBehaviour
 	{
 		if (!isGameOver)
 		{
+			// Gravity follows the device's tilt; lying flat, (0, 0, -1), gives the normal pull.
+			Physics.gravity = new Vector3(Input.acceleration.x, Input.acceleration.z, Input.acceleration.y) * 9.81f;
 		}
 	}
 

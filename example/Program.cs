@@ -37,6 +37,7 @@ static class Program
         Host.Frame();
         Application.LoadLevel("Level Select");
         Host.Frame();
+        Console.WriteLine("Built Level 2 as asked, then went back to: " + Application.loadedLevelName);
         Scenes.LevelSelect();
         Host.Frame();
         PrintButtons();

@@ -92,9 +92,8 @@ public class LevelTests : Scene
     [Fact]
     public void LevelCompletedKeepsTheBestStarsAndEndsOnTheMainMenuAfterTheLast()
     {
-        Host.Reset();
         PlayerPrefs.SetInt("Level30Stars", 3);
-        Scenes.Make("Game Manager", typeof(GameManager)).SendMessage("LevelCompleted", 30);
+        Find("Game Manager").SendMessage("LevelCompleted", 30);
         Host.Run(3);
         Assert.Equal(3, PlayerPrefs.GetInt("Level30Stars"));
         Assert.Equal("Main Menu", Application.loadedLevelName);

@@ -72,6 +72,7 @@ public class Star : MonoBehaviour
 		// only once.
 		if (!isStarCollected) {
 			isStarCollected = true;
+			StopAllCoroutines();
 			StartCoroutine(AnimateCollectStar());
 			if (gameManager) { gameManager.SendMessage("CollectStar"); }
 		}

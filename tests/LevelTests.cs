@@ -67,7 +67,9 @@ public class LevelTests : Scene
         Host.TriggerEnter(Find("Star"), ball);
         Host.Frame();
         Assert.Equal("1/3", Find("Stars").GetComponent<GUIText>().text);
-        Host.Run(4.5f);
+        Host.Run(1.5f);
+        Near(Vector3.zero, Find("Star").transform.localScale);
+        Host.Run(3);
         Assert.Null(Find("Star"));
     }
 

@@ -128,6 +128,13 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine coroutine in Host.coroutines)
+                if (coroutine.owner == this)
+                    coroutine.done = true;
+        }
+
         // Calls a message by name, with or without its parameter; one that returns IEnumerator runs
         // as a coroutine.
         internal bool Call(string methodName, object value = null)
@@ -156,7 +163,7 @@ namespace UnityEngine
     // after WaitForSeconds once the clock has passed it, after a Coroutine once that one has ended.
     public class Coroutine
     {
-        readonly MonoBehaviour owner;
+        internal readonly MonoBehaviour owner;
         readonly IEnumerator routine;
         object wait;
         float until;
@@ -169,7 +176,7 @@ namespace UnityEngine
             this.routine = routine;
         }
 
-        internal bool ready => Host.frame > frame && (wait is Coroutine inner ? inner.done : Time.time >= until - 0.0001f);
+        internal bool ready => !done && Host.frame > frame && (wait is Coroutine inner ? inner.done : Time.time >= until - 0.0001f);
 
         internal void Step()
         {

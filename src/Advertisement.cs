@@ -15,8 +15,8 @@ public class Advertisement : MonoBehaviour {
 	}
 
 	public virtual void RequestAndShowNewBannerAd() {
-		// Builds a fresh banner each call; calling again replaces the reference without destroying
-		// the previous banner.
+		// Builds a fresh banner each call; calling again destroys the previous banner first.
+		if (bannerView != null) { bannerView.Destroy(); }
 		bannerView = new BannerView((string)adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);

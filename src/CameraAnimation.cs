@@ -12,9 +12,8 @@ public class CameraAnimation : MonoBehaviour {
 		// Starts the camera looking straight down before easing back.
 		this.transform.localEulerAngles = new Vector3(90, 180, 0);
 
-		int speed = 5;
-		// Despite its name, this value sets the starting height to 5.
-		this.transform.position = new Vector3 (this.transform.position.x, speed, this.transform.position.z);
+		int startHeight = 5;
+		this.transform.position = new Vector3 (this.transform.position.x, startHeight, this.transform.position.z);
 
 		// Both tweens last five seconds, ending near when the ball is released.
 		iTween.MoveTo(this.gameObject, originalCameraPos, 5);

@@ -6,7 +6,7 @@ using System;
 public class Advertisement : MonoBehaviour {
 
 	private BannerView bannerView;
-	private object adUnitId;
+	private string adUnitId;
 
 	// Use this for initialization
 	public virtual void Start () {
@@ -17,7 +17,7 @@ public class Advertisement : MonoBehaviour {
 	public virtual void RequestAndShowNewBannerAd() {
 		// Builds a fresh banner each call; calling again destroys the previous banner first.
 		if (bannerView != null) { bannerView.Destroy(); }
-		bannerView = new BannerView((string)adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
 		bannerView.Show();

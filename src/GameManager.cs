@@ -23,8 +23,8 @@ public class GameManager : MonoBehaviour
 		if (starsCollected > PlayerPrefs.GetInt("Level" + level + "Stars"))
 			PlayerPrefs.SetInt("Level" + level + "Stars", starsCollected);
 
-		TiltMaze tiltMaze = ((TiltMaze)(FindObjectOfType(typeof(TiltMaze))));
-		TiltCam tiltCam = ((TiltCam)(FindObjectOfType(typeof(TiltCam))));
+		TiltMaze tiltMaze = (TiltMaze)FindObjectOfType(typeof(TiltMaze));
+		TiltCam tiltCam = (TiltCam)FindObjectOfType(typeof(TiltCam));
 		if (tiltMaze) { tiltMaze.StopTilting(); }
 		if (tiltCam) { tiltCam.StopTilting(); }
 		if (endingScreen) { endingScreen.SetActive(true); }

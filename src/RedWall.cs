@@ -12,7 +12,7 @@ public class RedWall : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		ball = ((Ball)(FindObjectOfType(typeof(Ball))));
+		ball = (Ball)FindObjectOfType(typeof(Ball));
 	}
 
 	// Sent by a checkpoint the ball has reached: the ball respawns there from now on.

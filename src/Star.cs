@@ -18,8 +18,8 @@ public class Star : MonoBehaviour
 		// The pulse coroutine starts before the manager lookups, so both references are still
 		// unset during its first step; AnimateStar never reads them.
 		StartCoroutine_Auto(AnimateStar());
-		gameManager = ((GameManager)(FindObjectOfType(typeof(GameManager))));
-		levelManager = ((LevelManager)(FindObjectOfType(typeof(LevelManager))));
+		gameManager = (GameManager)FindObjectOfType(typeof(GameManager));
+		levelManager = (LevelManager)FindObjectOfType(typeof(LevelManager));
 	}
 
 	public virtual void Update ()

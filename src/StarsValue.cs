@@ -11,7 +11,7 @@ public class StarsValue : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		gameManager = ((GameManager)(FindObjectOfType(typeof(GameManager))));
+		gameManager = (GameManager)FindObjectOfType(typeof(GameManager));
 	}
 
 	public virtual void Update ()

@@ -28,7 +28,7 @@ public class SwitchRotate : MonoBehaviour
 			
 			// Each ball contact adds a quarter turn about the y-axis over one second; repeated
 			// contacts add more turns.
-			if (target) iTween.RotateBy(target as GameObject, new Vector3(0, 0.25f, 0), 1);
+			if (target) iTween.RotateBy(target, new Vector3(0, 0.25f, 0), 1);
 		}
 	}
 

@@ -7,10 +7,6 @@ public class GameManager : MonoBehaviour
 	public int starsCollected;
 	public GameObject endingScreen;
 
-	public GameManager ()
-	{
-	}
-
 	public virtual void CollectStar ()
 	{
 		starsCollected++;

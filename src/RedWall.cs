@@ -6,10 +6,6 @@ public class RedWall : MonoBehaviour
 {
 	private Ball ball;
 
-	public RedWall ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 		ball = (Ball)FindObjectOfType(typeof(Ball));

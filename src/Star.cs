@@ -9,10 +9,6 @@ public class Star : MonoBehaviour
 	private GameManager gameManager;
 	private LevelManager levelManager;
 
-	public Star ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 		// The pulse coroutine starts before the manager lookups, so both references are still
@@ -76,9 +72,5 @@ public class Star : MonoBehaviour
 			StartCoroutine(AnimateCollectStar());
 			if (gameManager) { gameManager.SendMessage("CollectStar"); }
 		}
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

@@ -5,10 +5,6 @@ public class StarsValue : MonoBehaviour
 {
 	private GameManager gameManager;
 	
-	public StarsValue ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 		gameManager = (GameManager)FindObjectOfType(typeof(GameManager));
@@ -19,9 +15,5 @@ public class StarsValue : MonoBehaviour
 		// Reads gameManager every frame with no null check, so a scene without a GameManager
 		// throws here.
 		gameObject.GetComponent<GUIText>().text = gameManager.starsCollected + "/3";
-	}
-
-	public virtual void Main ()
-	{
 	}
 }

@@ -10,10 +10,6 @@ public class Switch : MonoBehaviour
 	
 	private bool isCollisionDetected;
 
-	public Switch ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 	}
@@ -37,9 +33,5 @@ public class Switch : MonoBehaviour
 
 			if (optionalParticleEffect) { optionalParticleEffect.SetActive(true); }
 		}
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

@@ -11,10 +11,6 @@ public class SwitchMoveLeft : MonoBehaviour
 	public Transform wheel3;
 	public Transform wheel4;
 
-	public SwitchMoveLeft ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 	}
@@ -78,9 +74,5 @@ public class SwitchMoveLeft : MonoBehaviour
 		Debug.Log("Collision Exit");
 		// Any collider leaving clears the flag, not only the ball.
 		inCollision = false;
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

@@ -11,10 +11,6 @@ public class SwitchMoveRight : MonoBehaviour
 	public Transform wheel3;
 	public Transform wheel4;
 
-	public SwitchMoveRight ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 	}
@@ -78,9 +74,5 @@ public class SwitchMoveRight : MonoBehaviour
 		Debug.Log("Collision Exit");
 		// Cleared by any collider leaving, so another body exiting stops the slide.
 		inCollision = false;
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

@@ -6,10 +6,6 @@ public class SwitchRotate : MonoBehaviour
 	private bool inCollision;
 	public GameObject target;
 
-	public SwitchRotate ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 	}
@@ -36,9 +32,5 @@ public class SwitchRotate : MonoBehaviour
 	{
 		Debug.Log("Collision Exit");
 		inCollision = false;
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

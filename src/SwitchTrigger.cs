@@ -11,10 +11,6 @@ public class SwitchTrigger : MonoBehaviour
 	
 	private bool isCollisionDetected;
 
-	public SwitchTrigger ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 	}
@@ -46,9 +42,5 @@ public class SwitchTrigger : MonoBehaviour
 			
 			if (target2) target2.GetComponent<Animation>().Play();
 		}
-	}
-
-	public virtual void Main ()
-	{
 	}
 }

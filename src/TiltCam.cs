@@ -7,10 +7,6 @@ public class TiltCam : MonoBehaviour
 	private bool isGameOver;
 	private bool isStartedTiliting;
 	
-	public TiltCam ()
-	{
-	}
-	
 	public virtual IEnumerator Start ()
 	{
 		// Waits 5.25 s before tilting, then snaps to level so the tween starts from zero.
@@ -38,9 +34,5 @@ public class TiltCam : MonoBehaviour
 	{
 		transform.localEulerAngles = new Vector3(0, 0, 0);
 		isGameOver = true;
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

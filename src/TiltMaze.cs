@@ -5,10 +5,6 @@ public class TiltMaze : MonoBehaviour
 {
 	private bool isGameOver;
 
-	public TiltMaze ()
-	{
-	}
-	
 	public virtual void Start ()
 	{
 	}
@@ -27,9 +23,5 @@ public class TiltMaze : MonoBehaviour
 		// Resets the maze to level and marks the game over.
 		transform.localEulerAngles = new Vector3(0, 0, 0);
 		isGameOver = true;
-	}
-	
-	public virtual void Main ()
-	{
 	}
 }

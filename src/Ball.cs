@@ -38,6 +38,5 @@ public class Ball : MonoBehaviour {
 	}
 
 	public virtual void OnCollisionEnter(Collision collision) {
-		var velocity = transform.GetComponent<Rigidbody>().velocity.magnitude;
 	}
 }
